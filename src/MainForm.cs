@@ -151,6 +151,9 @@ namespace MSDNKeys
             else
             {
                 int index = mainTabControl.SelectedIndex;
+                // Mono fails to remove the selected tab while its list has the focus, so the tab
+                // before it is selected first.
+                mainTabControl.SelectedIndex = index - 1;
                 mainTabControl.TabPages.RemoveAt(index);
             }
         }
@@ -209,6 +212,7 @@ namespace MSDNKeys
             {
                 m_personalStore.Reload();
 
+                (m_personalStoreTabPage.Tag as TabData).Subscription = m_personalStore.CurrentSubscription;
                 LoadList(m_personalStore.CurrentSubscription, (m_personalStoreTabPage.Tag as TabData).ListView);
             }
 
@@ -1110,6 +1114,7 @@ namespace MSDNKeys
             this.lvsLicenses.TabIndex = 2;
             this.lvsLicenses.UseCompatibleStateImageBehavior = false;
             this.lvsLicenses.View = System.Windows.Forms.View.Details;
+            this.lvsLicenses.DoubleClick += new System.EventHandler(this.lvsLicenses_DoubleClick);
             // 
             // colProduct
             // 

@@ -1,0 +1,4 @@
+namespace MSDNKeys.Logic
+{
+    public delegate void ProgressDelegate(int percent);
+}
