@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MSDNKeys.Logic;
+using Xunit;
+
+namespace MSDNKeys.Tests
+{
+    /// <summary>
+    /// Each test gets a store folder of its own under the temporary folder, never the user's.
+    /// </summary>
+    public class PersonalLicenseStoreTests : IDisposable
+    {
+        readonly string m_folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly string m_savedFolder = PersonalLicenseStore.StoreFolder;
+
+        public PersonalLicenseStoreTests()
+        {
+            Directory.CreateDirectory(m_folder);
+            PersonalLicenseStore.StoreFolder = Path.Combine(m_folder, "store");
+        }
+
+        public void Dispose()
+        {
+            PersonalLicenseStore.StoreFolder = m_savedFolder;
+            Directory.Delete(m_folder, true);
+        }
+
+        MySubscription ReadExport()
+        {
+            return new LicenseFileReader().ReadExportedFile(LicenseFileReaderTests.WriteExport(m_folder));
+        }
+
+        [Fact]
+        public void ConfigureCreatesAnEmptyStoreThatOnlyItsPasswordOpens()
+        {
+            Assert.False(PersonalLicenseStore.IsAvailable);
+
+            PersonalLicenseStore.Configure("secret", "a salt phrase that is longer than thirty-two bytes, ünïcode");
+
+            Assert.True(PersonalLicenseStore.IsAvailable);
+            Assert.Empty(PersonalLicenseStore.Configure("secret", null).CurrentSubscription.Products);
+            // A wrong password sometimes decrypts to garbage without an error; every one must be refused.
+            for (int i = 0; i < 40; i++)
+                Assert.Throws<SecurityException>(() => PersonalLicenseStore.Configure("wrong" + i, null));
+        }
+
+        [Fact]
+        public void ImportAddsOnlyKeysTheStoreLacksAndSavesThem()
+        {
+            PersonalLicenseStore store = PersonalLicenseStore.Configure("secret", "salt");
+            List<int> progress = new List<int>();
+            store.ProgressEvent += progress.Add;
+
+            ImportResult first = store.ImportSubscription(ReadExport());
+            ImportResult second = store.ImportSubscription(ReadExport());
+
+            Assert.Equal(4, first.KeysAdded);
+            Assert.Equal(0, second.KeysAdded);
+            Assert.Equal(100, progress.Last());
+            MySubscription saved = PersonalLicenseStore.Configure("secret", null).CurrentSubscription;
+            Assert.Single(saved.Subscriptions);
+            Assert.Equal(new[] { "AAA", "BBB", "VVV", "MMM" }, saved.Products.Select(p => p.LicenseKey.LicenseKeyString));
+            Assert.All(saved.Products, p => Assert.NotEqual(DateTime.MinValue, p.CreatedOn));
+        }
+
+        [Fact]
+        public void SavedNotesAreThereAfterReopening()
+        {
+            PersonalLicenseStore store = PersonalLicenseStore.Configure("secret", "salt");
+            store.ImportSubscription(ReadExport());
+
+            store.CurrentSubscription.Products[0].LicenseKey.Notes = "home laptop";
+            store.Save(false);
+
+            Assert.Equal("home laptop", PersonalLicenseStore.Configure("secret", null).CurrentSubscription.Products[0].LicenseKey.Notes);
+        }
+
+        [Fact]
+        public void ChangePasswordKeepsABackupAndOnlyTheNewPasswordOpens()
+        {
+            PersonalLicenseStore store = PersonalLicenseStore.Configure("old", "salt");
+            store.ImportSubscription(ReadExport());
+            string backupFilePath;
+
+            PersonalLicenseStore changed = store.ChangePassword(store, "new", out backupFilePath);
+
+            Assert.Same(store.CurrentSubscription, changed.CurrentSubscription);
+            Assert.True(File.Exists(backupFilePath));
+            Assert.Equal(4, PersonalLicenseStore.Configure("new", null).CurrentSubscription.Products.Count);
+            Assert.Throws<SecurityException>(() => PersonalLicenseStore.Configure("old", null));
+        }
+
+        [Fact]
+        public void ResetDeletesTheStoreAndEmptiesIt()
+        {
+            PersonalLicenseStore store = PersonalLicenseStore.Configure("secret", "salt");
+            store.ImportSubscription(ReadExport());
+
+            store.Reset();
+
+            Assert.False(PersonalLicenseStore.IsAvailable);
+            Assert.Empty(store.CurrentSubscription.Products);
+        }
+    }
+}
