@@ -10,7 +10,7 @@ namespace MSDNKeys
         /// </summary>
         internal static void GetAttributeValue(XmlNode node, string name, out string value)
         {
-            XmlAttribute attribute = node.Attributes == null ? null : node.Attributes[name];
+            XmlAttribute attribute = node.Attributes[name];
             value = attribute == null ? null : attribute.Value;
         }
 
