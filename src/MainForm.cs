@@ -154,7 +154,9 @@ namespace MSDNKeys
                 // Mono fails to remove the selected tab while its list has the focus, so the tab
                 // before it is selected first.
                 mainTabControl.SelectedIndex = index - 1;
+                TabPage tab = mainTabControl.TabPages[index];
                 mainTabControl.TabPages.RemoveAt(index);
+                tab.Dispose();
             }
         }
         /// <summary>
@@ -201,6 +203,7 @@ namespace MSDNKeys
                 }
             }
 
+            m_personalStore.ProgressEvent -= new ProgressDelegate(OnProgress);
             m_personalStore.ProgressEvent += new ProgressDelegate(OnProgress);
             ImportResult result = m_personalStore.ImportSubscription(CurrentContext.Subscription);
             MessageBox.Show(string.Format("{0} entries imported. Duplicate license keys for a product are not imported.", result.KeysAdded), "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -228,7 +231,8 @@ namespace MSDNKeys
                 if (result == DialogResult.Yes)
                 {
                     ConfigurePersonalLicenseStore();
-                    ImportIntoPersonalLicenseStore();
+                    if (PersonalLicenseStore.IsAvailable)
+                        ImportIntoPersonalLicenseStore();
                 }
             }
         }
@@ -466,6 +470,8 @@ namespace MSDNKeys
                     if (result == DialogResult.Yes)
                     {
                         ConfigurePersonalLicenseStore();
+                        if (!PersonalLicenseStore.IsAvailable)
+                            return;
                         ImportIntoPersonalLicenseStore();
 
                     }
@@ -474,6 +480,10 @@ namespace MSDNKeys
                 }
                 else
                     ImportIntoPersonalLicenseStore();
+
+                // An aborted import leaves the store unopened, and the file is kept.
+                if (m_personalStore == null)
+                    return;
 
                 // After an import the user may delete the exported file. The tab is closed even if
                 // the delete fails, and after the error message.
@@ -509,7 +519,8 @@ namespace MSDNKeys
                 {
                     ConfigurePersonalLicenseStore();
                 }
-                else
+
+                if (!PersonalLicenseStore.IsAvailable)
                 {
                     SetStatus("Personal license store has not been configured.");
                     return;
@@ -654,7 +665,8 @@ namespace MSDNKeys
                     sb.AppendFormat("\t{0}", product.LicenseKey.LicenseKeyString);
             }
 
-            Clipboard.SetText(sb.ToString());
+            if (sb.Length > 0)
+                Clipboard.SetText(sb.ToString());
         }
 
         void ViewHelp()

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using MSDNKeys.Logic;
 using Xunit;
 
@@ -102,6 +104,86 @@ namespace MSDNKeys.Tests
 
             Assert.False(PersonalLicenseStore.IsAvailable);
             Assert.Empty(store.CurrentSubscription.Products);
+        }
+
+        /// <summary>
+        /// Answers the modal dialogs that MainForm shows, one answer each in turn, until disposed.
+        /// A string is typed into the dialog's focused box before its accept button is pressed.
+        /// </summary>
+        static Timer Answer(params object[] answers)
+        {
+            Queue<object> queue = new Queue<object>(answers);
+            Form answered = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog == answered || queue.Count == 0)
+                    return;
+                answered = dialog;
+                if (dialog == null)
+                    return;
+                object answer = queue.Dequeue();
+                if (answer is string)
+                {
+                    dialog.ActiveControl.Text = (string)answer;
+                    dialog.AcceptButton.PerformClick();
+                }
+                else
+                    dialog.DialogResult = (DialogResult)answer;
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static void Call(MainForm form, string method)
+        {
+            typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+        }
+
+        [Fact]
+        public void MainFormImportKeepsTheFileWhenThePasswordIsCancelledAndShowsTheImportedKeys()
+        {
+            PersonalLicenseStore.Configure("secret", "salt");
+            string path = LicenseFileReaderTests.WriteExport(m_folder);
+            using (MainForm form = new MainForm())
+            {
+                using (Answer(DialogResult.Cancel, path))
+                {
+                    form.Show();
+                    Call(form, "OpenLicenseFile");
+                }
+
+                // The Yes would delete the file if the aborted import still offered it.
+                using (Answer(DialogResult.Cancel, DialogResult.OK, DialogResult.Yes))
+                    Call(form, "ImportCurrentOpenFile");
+                Assert.True(File.Exists(path));
+
+                using (Answer("secret", DialogResult.OK, DialogResult.No))
+                    Call(form, "ImportCurrentOpenFile");
+                TabPage personalTab = form.Controls.OfType<TabControl>().Single().TabPages[0];
+                Assert.Equal(4, ((TabData)personalTab.Tag).Subscription.Products.Count);
+            }
+        }
+
+        [Fact]
+        public void MainFormCopiesTheSelectedKeysAndNothingWithNoneSelected()
+        {
+            string path = LicenseFileReaderTests.WriteExport(m_folder);
+            using (MainForm form = new MainForm())
+            {
+                using (Answer(DialogResult.No, path))
+                {
+                    form.Show();
+                    Call(form, "CopyToClipboard");
+                    Call(form, "OpenLicenseFile");
+                }
+
+                ListView list = (ListView)form.Controls.OfType<TabControl>().Single().SelectedTab.Controls[0];
+                list.Items[1].Selected = true;
+                Call(form, "CopyToClipboard");
+                Assert.Equal("Editor\tBBB", Clipboard.GetText());
+            }
         }
     }
 }
