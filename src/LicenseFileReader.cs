@@ -35,13 +35,12 @@ namespace MSDNKeys
                         guid = subscriptionGuid.InnerText;
                     }
 
-                    var mySubscriptions = new Subscription
+                    mySubscription.Subscriptions.Add(new Subscription
                     {
                         Name = name,
                         Type = type,
                         Guid = guid
-                    };
-                    mySubscription.Subscriptions.Add(mySubscriptions);
+                    });
                 }
             }
 

@@ -124,18 +124,17 @@ namespace MSDNKeys
                 return;
             }
 
-            int index = columnIndex;
             // Every list view built here gets a SortInfo as its sorter, so the cast finds one.
             // Clicking the sorted column again flips the direction. Clicking another column resets
             // to ascending, so two clicks on Product give ascending then descending.
             SortInfo si = listView.ListViewItemSorter as SortInfo;
-            if (si.Column == index)
+            if (si.Column == columnIndex)
             {
                 si.Asc = !si.Asc;
             }
             else
             {
-                si.Column = index;
+                si.Column = columnIndex;
                 si.Asc = true;
             }
 
@@ -529,8 +528,7 @@ namespace MSDNKeys
 
             if (m_personalStore == null)
             {
-                bool opened = LoadStoreSecure();
-                if (!opened)
+                if (!LoadStoreSecure())
                 {
                     MessageBox.Show("You must enter the correct password to see licenses stored in your personal license store", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     SetStatus("Personal license store has not been opened.");
