@@ -429,7 +429,7 @@ namespace MSDNKeys
             m_personalStoreTabPage.Tag = tabData;
             // The personal list needs a SortInfo before any column click, since SortItems casts
             // the sorter.
-            lvsLicenses.ListViewItemSorter = new SortInfo() { Column = 0, Asc = true };
+            lvsLicenses.ListViewItemSorter = new SortInfo() { Column = INDEX_COL_PRODUCT, Asc = true };
             lvsLicenses.ColumnClick += ListView_ColumnClick;
 
             // With an existing store the password is asked at start-up. With no store,
