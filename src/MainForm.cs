@@ -730,7 +730,7 @@ namespace MSDNKeys
         private ToolStripMenuItem ctxCopyToClipboard;
         private ToolStrip toolbar;
         private ToolStripButton openToolbarButton;
-        private ToolStripSeparator toolStripSplitButton1;
+        private ToolStripSeparator toolStripSeparator6;
         private ToolStripButton copyToClipboardToolbarButton;
         private ToolStripButton openPersonalStoreButton;
         private ToolStripButton importToolbarButton;
@@ -772,7 +772,7 @@ namespace MSDNKeys
             this.toolbar = new System.Windows.Forms.ToolStrip();
             this.openPersonalStoreButton = new System.Windows.Forms.ToolStripButton();
             this.openToolbarButton = new System.Windows.Forms.ToolStripButton();
-            this.toolStripSplitButton1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
             this.copyToClipboardToolbarButton = new System.Windows.Forms.ToolStripButton();
             this.importToolbarButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
@@ -1006,7 +1006,7 @@ namespace MSDNKeys
             this.toolbar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.openPersonalStoreButton,
             this.openToolbarButton,
-            this.toolStripSplitButton1,
+            this.toolStripSeparator6,
             this.copyToClipboardToolbarButton,
             this.importToolbarButton,
             this.toolStripSeparator5,
@@ -1038,10 +1038,10 @@ namespace MSDNKeys
             this.openToolbarButton.ToolTipText = "Open XML key file";
             this.openToolbarButton.Click += new System.EventHandler(this.openToolbarButton_Click);
             // 
-            // toolStripSplitButton1
+            // toolStripSeparator6
             // 
-            this.toolStripSplitButton1.Name = "toolStripSplitButton1";
-            this.toolStripSplitButton1.Size = new System.Drawing.Size(6, 28);
+            this.toolStripSeparator6.Name = "toolStripSeparator6";
+            this.toolStripSeparator6.Size = new System.Drawing.Size(6, 28);
             // 
             // copyToClipboardToolbarButton
             // 
